@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using MySql.Data.MySqlClient;
 using System.Text.RegularExpressions;
@@ -101,12 +102,7 @@ namespace VelsaLin
         {
             try
             {
-                string MyConString = "server=www.gridlane.example;" +
-                                     "port=3306;" +
-                                     "uid=<db-user>;" +
-                                     "pwd=<db-password>;" +
-                                     "database=<db-name>;" +
-                                     "charset=utf8;";
+                string MyConString = ConfigurationManager.ConnectionStrings["DeviceDatabase"].ConnectionString;
 
                 // The table name cannot be passed as a parameter, so it is restricted to letters,
                 // digits and underscore before it is spliced into the SQL. Null is treated as
