@@ -6,7 +6,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 dotnet build -v q --nologo "$here/src/VelsaLin.csproj" >/dev/null || exit 1
 if [ -z "$DISPLAY" ]; then
     export DISPLAY=:99
-    pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 1; }
+    pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
 fi
 mkdir -p ~/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run
 export MONO_IOMAP=all PATH="$here/stubs/bin:$here/stubs/bin/pages:$PATH"

@@ -208,11 +208,9 @@ namespace VelsaLin
 			this.model_label.Text = translations.getTextByIndex(97);
 			this.send_button.Text = translations.getTextByIndex(98);
 			this.close_button.Text = translations.getTextByIndex(105);
-			// The items must stay in the order of tables. The selection survives a new language.
-			int kind = Math.Max(0, this.kind_comboBox.SelectedIndex);
-			this.kind_comboBox.Items.Clear();
+			// The items must stay in the order of tables.
 			this.kind_comboBox.Items.AddRange(new object[] { translations.getTextByIndex(92), translations.getTextByIndex(93), translations.getTextByIndex(94), translations.getTextByIndex(95), translations.getTextByIndex(101) });
-			this.kind_comboBox.SelectedIndex = kind;
+			this.kind_comboBox.SelectedIndex = 0;
 		}
 
 		private void send_button_Click(object sender, EventArgs e)

@@ -196,6 +196,7 @@ namespace VelsaLin.Tests
         private static extern int close(int fd);
 
         private string path = Path.GetTempFileName();
+        private int position = 0;
         private int saved;
         private TextWriter oldOut = Console.Out;
 
@@ -211,29 +212,32 @@ namespace VelsaLin.Tests
             Console.SetOut(writer);
         }
 
+        /// <summary>
+        /// What was printed since the last line expect found, or since clear.
+        /// </summary>
         public string Text
         {
             get
             {
                 using (StreamReader reader = new StreamReader(new FileStream(this.path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) {
-                    return reader.ReadToEnd();
+                    return reader.ReadToEnd().Substring(this.position);
                 }
             }
         }
 
         /// <summary>
-        /// Waits until the output holds line, then forgets what came so far.
+        /// Waits until line is printed, then reads on after it.
         /// </summary>
-        public bool waitFor(string line)
+        public void expect(string line)
         {
-            bool found = Harness.waitFor(() => this.Text.Contains(line));
-            this.clear();
-            return found;
+            Assert.True(Harness.waitFor(() => this.Text.Contains(line)), "No \"" + line + "\" in:\n" + this.Text);
+            string text = this.Text;
+            this.position += text.IndexOf(line) + line.Length;
         }
 
         public void clear()
         {
-            File.WriteAllText(this.path, "");
+            this.position += this.Text.Length;
         }
 
         public void Dispose()

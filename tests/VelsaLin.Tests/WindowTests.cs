@@ -60,23 +60,35 @@ namespace VelsaLin.Tests
             Harness.reset(twoPads, "");
             string launcher = Path.Combine(Harness.dir, "VelsaLin");
             Process.Start("sh", "-c 'cp \"$(readlink -f \"$(command -v mono)\")\" " + launcher + "'").WaitForExit();
+            int before = windows("World of Joysticks Emulator");
             using (Process first = start(launcher)) {
                 try {
-                    Assert.True(until(() => xdotool("search --name \"World of Joysticks Emulator\"").Length > 0));
+                    Assert.True(until(() => windows("World of Joysticks Emulator") > before));
                     using (Process second = start(launcher)) {
                         string box = "";
-                        Assert.True(until(() => (box = xdotool("search --name \"^Gridlane Emulator$\"")).Length > 0));
-                        Assert.True(until(() => {
+                        bool closed = until(() => (box = xdotool("search --name \"^Gridlane Emulator$\"")).Length > 0) && until(() => {
                             xdotool("key --window " + box.Split('\n')[0] + " Return");
                             return second.WaitForExit(500);
-                        }));
+                        });
+                        if (!closed) {
+                            second.Kill();
+                        }
+                        Assert.True(closed);
                         Assert.False(first.HasExited);
                     }
                 }
                 finally {
-                    first.Kill();
+                    if (!first.HasExited) {
+                        first.Kill();
+                    }
                 }
             }
+        }
+
+        private static int windows(string name)
+        {
+            string found = xdotool("search --name \"^" + name + "$\"");
+            return found.Length == 0 ? 0 : found.Split('\n').Length;
         }
 
         [Fact]
@@ -153,10 +165,10 @@ namespace VelsaLin.Tests
             try {
                 using (Stdout output = new Stdout()) {
                     Harness.call(form, "webSite_ToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.True(output.waitFor("xdg-open http://www.joystick-emulator.example\n"));
+                    output.expect("xdg-open http://www.joystick-emulator.example\n");
                     Harness.call(form, "russianToolStripMenuItem_Click", null, EventArgs.Empty);
                     Harness.call(form, "webSite_ToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.True(output.waitFor("xdg-open http://www.joystick-emulator.example/ru.html\n"));
+                    output.expect("xdg-open http://www.joystick-emulator.example/ru.html\n");
                 }
                 Assert.Contains("Version 1.54", Harness.answering(() => Harness.call(form, "about_ToolStripMenuItem_Click", null, EventArgs.Empty))[0]);
             }
