@@ -139,38 +139,16 @@ namespace VelsaLin {
             else if (!name.StartsWith("Trigger ")) {
                 return 0;
             }
-            int value = this.getAxisValue(name);
-            if (value < 0) {
+            // The list name without spaces is the property, as Simulator finds mouse axes.
+            PropertyInfo axis = this.GetType().GetProperty(name.Replace(" ", ""));
+            if (axis == null) {
                 return 0;
             }
+            int value = (int)axis.GetValue(this, null);
             if (below) {
                 return value < Simulator.numericUpDown2Value ? (byte)128 : (byte)0;
             }
             return value > Simulator.numericUpDown3Value ? (byte)128 : (byte)0;
-        }
-
-        /// <summary>
-        /// The scaled value of a trigger or stick axis by its list name ("Stick Left X"); -1 for
-        /// an unknown name.
-        /// </summary>
-        private int getAxisValue(string name)
-        {
-            switch (name) {
-                case "Trigger Left":
-                    return this.TriggerLeft;
-                case "Trigger Right":
-                    return this.TriggerRight;
-                case "Stick Left X":
-                    return this.StickLeftX;
-                case "Stick Left Y":
-                    return this.StickLeftY;
-                case "Stick Right X":
-                    return this.StickRightX;
-                case "Stick Right Y":
-                    return this.StickRightY;
-                default:
-                    return -1;
-            }
         }
 
         /// <summary>
