@@ -462,13 +462,13 @@ namespace VelsaLin {
         }
 
         /// <summary>
-        /// Compares whole cell values. Every row is added with both mapping columns set, so Value
-        /// is not null there.
+        /// Compares whole cell values with " Inverted" removed. Every row is added with both
+        /// mapping columns set, so Value is not null there.
         /// </summary>
         private bool findItem(string str, string col)
         {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
-                string cellValue = row.Cells[col].Value.ToString();
+                string cellValue = row.Cells[col].Value.ToString().Replace(" Inverted", "");
                 if (cellValue == str) {
                     return true;
                 }
@@ -1007,7 +1007,7 @@ namespace VelsaLin {
                 MessageBox.Show(this.Parent, comboBox1.SelectedItem.ToString().Replace(" Inverted", "") + translations.getTextByIndex(45), "World of Joysticks Emulator", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (findItem(comboBox2.SelectedItem.ToString(), "Joystick")) {
+            if (findItem(comboBox2.SelectedItem.ToString().Replace("Joystick", "Joystick" + jst_comboBox.SelectedIndex), "Joystick")) {
                 MessageBox.Show(this.Parent, comboBox2.SelectedItem.ToString() + translations.getTextByIndex(45), "World of Joysticks Emulator", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }

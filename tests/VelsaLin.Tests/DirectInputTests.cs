@@ -64,7 +64,17 @@ namespace VelsaLin.Tests
             form.comboBox2.SelectedItem = "Joystick Axis Y";
             Assert.Equal(new[] { "Mouse Axis X already assigned!" },
                 Harness.answering(() => Harness.call(form, "button3_Click", null, EventArgs.Empty)));
-            Assert.Equal(2, form.dataGridView1.Rows.Count);
+            form.comboBox1.SelectedItem = "Mouse Axis Y Inverted";
+            form.comboBox2.SelectedItem = "Joystick Axis X";
+            Assert.Equal(new[] { "Joystick Axis X already assigned!" },
+                Harness.answering(() => Harness.call(form, "button3_Click", null, EventArgs.Empty)));
+            form.comboBox2.SelectedItem = "Joystick Axis Y";
+            Harness.call(form, "button3_Click", null, EventArgs.Empty);
+            form.comboBox1.SelectedItem = "Mouse Axis Y Inverted";
+            form.comboBox2.SelectedItem = "Joystick Axis Y";
+            Assert.Equal(new[] { "Mouse Axis Y already assigned!" },
+                Harness.answering(() => Harness.call(form, "button3_Click", null, EventArgs.Empty)));
+            Assert.Equal(3, form.dataGridView1.Rows.Count);
             Harness.close(form);
         }
 
