@@ -81,7 +81,7 @@ namespace VelsaLin
                     // The direction array needs one entry per actuator axis, so its length follows
                     // axis.Length.
                     effect.SetDirection(new int[axis.Length]);
-                    effect.SetAxes(new int[1]);
+                    effect.SetAxes(axis);
                     effect.EffectType = type;
                     effect.ConditionStruct = new Condition[axis.Length];
                     effect.Duration = duration;
@@ -109,6 +109,10 @@ namespace VelsaLin
                 }
             }
 
+            if (effecto == null)
+            {
+                return -1; // The device does not list this effect type
+            }
             pForces.Add(effecto);
 
             return pForces.Count - 1;
@@ -129,14 +133,15 @@ namespace VelsaLin
         }
 
         /// <summary>
-        /// Stops every effect before dropping them, so that none keeps running once its index is
-        /// gone.
+        /// Stops and disposes of every effect before dropping them, so that none keeps running once
+        /// its index is gone.
         /// </summary>
         public void clearForces()
         {
             for (int i = 0; i < pForces.Count; i++)
             {
                 pForces[i].Stop();
+                pForces[i].Dispose();
             }
             pForces.Clear();
         }

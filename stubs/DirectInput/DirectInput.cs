@@ -4,7 +4,8 @@
 //   name=Pad A; buttons=12; axes=X,Y,Rz; ff=1; X=65535; pov=9000; pressed=0,3
 // Listed axes read 32767 unless given, others 0; U and V are the two sliders; pov is -1 unless given.
 // A force-feedback controller (ff=1) has actuators on X and Y and lists the ConstantForce effect;
-// its effects print a line on standard output when started and stopped.
+// its effects print a line on standard output when started (with the offsets of the axes they act on)
+// and stopped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,7 +82,7 @@ namespace Microsoft.DirectX.DirectInput
         public ConstantForce Constant;
         public Condition[] ConditionStruct;
         private int[] direction;
-        private int[] axes;
+        internal int[] axes;
 
         public void SetDirection(int[] value)
         {
@@ -357,7 +358,7 @@ namespace Microsoft.DirectX.DirectInput
         }
     }
 
-    public class EffectObject
+    public class EffectObject : IDisposable
     {
         private Device device;
         private Effect effect;
@@ -372,7 +373,8 @@ namespace Microsoft.DirectX.DirectInput
         {
             Console.WriteLine("DirectInput effect start: " + this.device.Name + " " + this.effect.EffectType +
                 " magnitude=" + this.effect.Constant.Magnitude + " gain=" + this.effect.Gain +
-                " duration=" + this.effect.Duration + " flags=" + this.effect.Flags + " iterations=" + iterations);
+                " duration=" + this.effect.Duration + " flags=" + this.effect.Flags + " iterations=" + iterations +
+                " axes=" + string.Join(",", this.effect.axes));
             Console.Out.Flush();
         }
 
@@ -380,6 +382,13 @@ namespace Microsoft.DirectX.DirectInput
         {
             Console.WriteLine("DirectInput effect stop: " + this.device.Name);
             Console.Out.Flush();
+        }
+
+        /// <summary>
+        /// The stand-in holds nothing native to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Microsoft.DirectX.DirectInput;
 using Xunit;
 
 namespace VelsaLin.Tests
@@ -103,9 +104,19 @@ namespace VelsaLin.Tests
                 printed = output.Text;
             }
             Assert.Contains("DirectInput effect start: Pad A ConstantForce magnitude=10000 gain=10000 duration=100000", printed);
+            // The effect acts on both actuator axes of the device, X and Y.
+            Assert.Contains("iterations=1 axes=0,4\n", printed);
             Assert.Contains("DirectInput effect stop: Pad A", printed);
             Assert.Equal("Vib_1_4_4_0", form.textBox1.Text);
             Harness.close(form);
+
+            // An effect type the device does not list gives no effect, and clearing still works.
+            EmbJoystick pad = new EmbJoystick(IntPtr.Zero);
+            pad.setDevice(0);
+            pad.initJoystick();
+            pad.initForce();
+            Assert.Equal(-1, pad.addForce((EffectType)3, 10000, EffectFlags.ObjectOffsets, 1000, 10000));
+            pad.initForce();
         }
 
         [Fact]
