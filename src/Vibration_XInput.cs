@@ -303,6 +303,10 @@ namespace VelsaLin
 
         private void try_button_Click(object sender, EventArgs e)
         {
+            if (this.joystickDevice == null)
+            {
+                return;
+            }
             // Maps the listed percentage to the range 0.1 to 1.0, e.g. "70" becomes 0.7.
             double num = Convert.ToDouble(this.leftMotorSpeed_comboBox.SelectedItem.ToString()) / 100.0;
             double num2 = Convert.ToDouble(this.rightMotorSpeed_comboBox.SelectedItem.ToString()) / 100.0;

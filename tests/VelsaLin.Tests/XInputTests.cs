@@ -80,6 +80,11 @@ namespace VelsaLin.Tests
             Assert.Contains("XInput stopVibration pad=0\n", printed);
             Assert.Equal("Vib_2_9_9", form.textBox1.Text);
             Harness.close(form);
+
+            // Without a pad, Try does nothing, as Stop and Done.
+            using (Vibration_XInput dialog = new Vibration_XInput(null)) {
+                Harness.call(dialog, "try_button_Click", null, EventArgs.Empty);
+            }
         }
 
         [Fact]
