@@ -196,7 +196,9 @@ namespace VelsaLin
 			this.translateAll();
 			// Rounds the corners with an 11-pixel ellipse, sized from the form's dimensions after
 			// layout.
-			this.Region = Region.FromHrgn(Utils.CreateRoundRectRgn(0, 0, base.Width, base.Height, 11, 11));
+			IntPtr hRgn = Utils.CreateRoundRectRgn(0, 0, base.Width, base.Height, 11, 11);
+			this.Region = Region.FromHrgn(hRgn);
+			Utils.DeleteObject(hRgn);
 		}
 
 		private void translateAll()

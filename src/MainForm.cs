@@ -184,7 +184,9 @@ namespace VelsaLin {
             Height = Convert.ToInt32(originalHeight / heightDiv);
             // The rounded window shape is rebuilt for the new height. Otherwise the old region
             // would keep the old size.
-            Region = System.Drawing.Region.FromHrgn(Utils.CreateRoundRectRgn(0, 0, Width, Height, 11, 11));
+            IntPtr hRgn = Utils.CreateRoundRectRgn(0, 0, Width, Height, 11, 11);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            Utils.DeleteObject(hRgn);
             groupBox1.Enabled = false;
             groupBox4.Enabled = false;
             groupBox3.Enabled = false;
@@ -226,7 +228,9 @@ namespace VelsaLin {
                 }
             }
             Height = originalHeight;
-            Region = System.Drawing.Region.FromHrgn(Utils.CreateRoundRectRgn(0, 0, Width, Height, 11, 11));
+            IntPtr hRgn = Utils.CreateRoundRectRgn(0, 0, Width, Height, 11, 11);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            Utils.DeleteObject(hRgn);
             groupBox1.Enabled = true;
             groupBox4.Enabled = true;
             groupBox3.Enabled = true;
@@ -531,7 +535,9 @@ namespace VelsaLin {
             // The full height is captured after InitializeComponent. Game mode divides it and
             // settings mode restores it.
             originalHeight = Height;
-            Region = System.Drawing.Region.FromHrgn(Utils.CreateRoundRectRgn(0, 0, Width, Height, 11, 11));
+            IntPtr hRgn = Utils.CreateRoundRectRgn(0, 0, Width, Height, 11, 11);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            Utils.DeleteObject(hRgn);
 
             languageToolStripMenuItem.DropDown.BackgroundImage = Properties.Resources.bg;
             languageToolStripMenuItem.DropDown.BackgroundImageLayout = ImageLayout.Stretch;

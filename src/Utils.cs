@@ -26,6 +26,12 @@ namespace VelsaLin
         );
 
         /// <summary>
+        /// Region.FromHrgn copies the region, so the one CreateRoundRectRgn made is freed with this.
+        /// </summary>
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        /// <summary>
         /// Returns true when either side is empty, so a missing device or a missing saved entry
         /// counts as a match. Otherwise it is an exact, case-sensitive string comparison.
         /// </summary>

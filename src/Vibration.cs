@@ -298,7 +298,9 @@ namespace VelsaLin
 			this.joystickDevice = dev;
 			// Rounds the corners with an 11-pixel ellipse, sized from the form's dimensions after
 			// layout.
-			this.Region = Region.FromHrgn(Utils.CreateRoundRectRgn(0, 0, base.Width, base.Height, 11, 11));
+			IntPtr hRgn = Utils.CreateRoundRectRgn(0, 0, base.Width, base.Height, 11, 11);
+			this.Region = Region.FromHrgn(hRgn);
+			Utils.DeleteObject(hRgn);
 			// Setting the indexes raises SelectedIndexChanged, which sets changed, so the first
 			// Try builds the vibrator.
 			this.shooting();

@@ -36,7 +36,9 @@ namespace VelsaLin
             this.translateAll();
             this.joystickDevice = dev;
             // The borderless form is clipped to a rounded rectangle with 11-pixel corners.
-            base.Region = Region.FromHrgn(Utils.CreateRoundRectRgn(0, 0, base.Width, base.Height, 11, 11));
+            IntPtr hRgn = Utils.CreateRoundRectRgn(0, 0, base.Width, base.Height, 11, 11);
+            base.Region = Region.FromHrgn(hRgn);
+            Utils.DeleteObject(hRgn);
             // Applying a preset here gives every combo box a selection before Try or Done reads
             // it.
             this.shooting();

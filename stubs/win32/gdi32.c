@@ -1,4 +1,4 @@
-/* Stand-in for Windows' Gdi32.dll, used under Mono on Linux: CreateRoundRectRgn returns a libgdiplus GpRegion*, which is what Mono's Region.FromHrgn expects. */
+/* Stand-in for Windows' Gdi32.dll, used under Mono on Linux: CreateRoundRectRgn returns a libgdiplus GpRegion*, which is what Mono's Region.FromHrgn expects (it copies it); DeleteObject frees such a region. */
 #include <stddef.h>
 #include <stdint.h>
 #include <dlfcn.h>
@@ -12,6 +12,7 @@ static int (*pClosePathFigure)(void *path);
 static int (*pCreateRegionPath)(void *path, void **region);
 static int (*pDeletePath)(void *path);
 static int (*pCreateRegionRect)(const RectF *rect, void **region);
+static int (*pDeleteRegion)(void *region);
 static int (*pStartup)(uintptr_t *token, const StartupInput *in, void *out);
 
 static int load_gdiplus(void)
@@ -33,9 +34,10 @@ static int load_gdiplus(void)
     *(void **)&pCreateRegionPath = dlsym(h, "GdipCreateRegionPath");
     *(void **)&pDeletePath = dlsym(h, "GdipDeletePath");
     *(void **)&pCreateRegionRect = dlsym(h, "GdipCreateRegionRect");
+    *(void **)&pDeleteRegion = dlsym(h, "GdipDeleteRegion");
     *(void **)&pStartup = dlsym(h, "GdiplusStartup");
     if (!(pCreatePath && pAddPathArc && pClosePathFigure && pCreateRegionPath
-          && pDeletePath && pCreateRegionRect && pStartup))
+          && pDeletePath && pCreateRegionRect && pDeleteRegion && pStartup))
         return 0;
     loaded = 1;
 
@@ -90,4 +92,12 @@ void *CreateRoundRectRgn(int left, int top, int right, int bottom, int wEllipse,
         region = NULL;
     pDeletePath(path);
     return region;
+}
+
+/* The only GDI objects this stand-in makes are CreateRoundRectRgn's regions. Nonzero on success. */
+int DeleteObject(void *object)
+{
+    if (object == NULL || !load_gdiplus())
+        return 0;
+    return pDeleteRegion(object) == 0;
 }
