@@ -51,6 +51,8 @@ namespace VelsaLin
                 else
                     return;
             }
+            else
+                isRepeat = false; // Another code: its repeats wait the 0.6 s too
 
             INPUT input = new INPUT() { Type = (uint)INPUTTYPE.KEYBOARD };
             input.Data.Keyboard = new KEYBDINPUT();
@@ -139,13 +141,14 @@ namespace VelsaLin
 
         /// <summary>
         /// The Shift, Ctrl and Alt key events do not tell left from right, so the live state of the
-        /// left key decides. If the left key is not down, the right one is assumed.
+        /// left key decides (the high bit of GetAsyncKeyState, not the pressed-since-last-call bit).
+        /// If the left key is not down, the right one is assumed.
         /// </summary>
         public static string encodeKey(KeyEventArgs e)
         {
             if (e.KeyCode == Keys.ShiftKey)
             {
-                if (Convert.ToBoolean(GetAsyncKeyState(Keys.LShiftKey)) == true)
+                if ((GetAsyncKeyState(Keys.LShiftKey) & 0x8000) != 0)
                     return "ShiftKey Left";
                 else
                     return "ShiftKey Right";
@@ -153,7 +156,7 @@ namespace VelsaLin
 
             if (e.KeyCode == Keys.ControlKey)
             {
-                if (Convert.ToBoolean(GetAsyncKeyState(Keys.LControlKey)) == true)
+                if ((GetAsyncKeyState(Keys.LControlKey) & 0x8000) != 0)
                     return "ControlKey Left";
                 else
                     return "ControlKey Right";
@@ -161,7 +164,7 @@ namespace VelsaLin
 
             if (e.KeyCode == Keys.Menu)
             {
-                if (Convert.ToBoolean(GetAsyncKeyState(Keys.LMenu)) == true)
+                if ((GetAsyncKeyState(Keys.LMenu) & 0x8000) != 0)
                     return "Menu Left";
                 else
                     return "Menu Right";
