@@ -78,7 +78,9 @@ namespace VelsaLin
             // From xml spec valid chars: 
             // #x9 | #xA | #xD | [#x20-#xD7FF] | [#xE000-#xFFFD] | [#x10000-#x10FFFF]     
             // any Unicode character, excluding the surrogate blocks, FFFE, and FFFF.
-            string re = @"[^\x09\x0A\x0D\x20-\uD7FF\uE000-\uFFFD\u10000-u10FFFF]";
+            // A string holds #x10000-#x10FFFF as a high and a low surrogate, so only a half
+            // without its partner is removed.
+            string re = @"[^\x09\x0A\x0D\x20-\uD7FF\uE000-\uFFFD\uD800-\uDFFF]|[\uD800-\uDBFF](?![\uDC00-\uDFFF])|(?<![\uD800-\uDBFF])[\uDC00-\uDFFF]";
             return Regex.Replace(text, re, "");
         }
 
@@ -121,16 +123,19 @@ namespace VelsaLin
                 string SQL = "INSERT INTO `" + table_name + "` (Manufacturer,Model) " +
                              "VALUES (@manufacturer,@model)";
 
-                MySqlConnection connection = new MySqlConnection(MyConString);
-                MySqlCommand command = new MySqlCommand(SQL, connection);
-                // Manufacturer and model go in as parameters, so their text never becomes part of
-                // the SQL string.
-                command.Parameters.AddWithValue("@manufacturer", manufacturer);
-                command.Parameters.AddWithValue("@model", model);
+                // Disposed of on the way out, whether the insert succeeds or throws.
+                using (MySqlConnection connection = new MySqlConnection(MyConString))
+                {
+                    MySqlCommand command = new MySqlCommand(SQL, connection);
+                    // Manufacturer and model go in as parameters, so their text never becomes
+                    // part of the SQL string.
+                    command.Parameters.AddWithValue("@manufacturer", manufacturer);
+                    command.Parameters.AddWithValue("@model", model);
 
-                connection.Open();
-                command.ExecuteNonQuery();
-                connection.Close();
+                    connection.Open();
+                    command.ExecuteNonQuery();
+                    connection.Close();
+                }
 
                 return true;
             }
