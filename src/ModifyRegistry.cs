@@ -80,6 +80,10 @@ namespace VelsaLin
                     ShowErrorMessage(e, "Reading registry " + KeyName.ToUpper());
                     return null;
                 }
+                finally
+                {
+                    sk1.Close();
+                }
             }
         }
 
@@ -96,9 +100,11 @@ namespace VelsaLin
                 // Opening the registry key
                 RegistryKey rk = baseRegistryKey;
                 // Create or open the subKey for writing
-                RegistryKey sk1 = rk.CreateSubKey(subKey);
-                // Save the value
-                sk1.SetValue(KeyName.ToUpper(), Value);
+                using (RegistryKey sk1 = rk.CreateSubKey(subKey))
+                {
+                    // Save the value
+                    sk1.SetValue(KeyName.ToUpper(), Value);
+                }
 
                 return true;
             }
@@ -130,7 +136,8 @@ namespace VelsaLin
                 if (sk1 == null)
                     return true;
                 else
-                    sk1.DeleteValue(KeyName);
+                    using (sk1)
+                        sk1.DeleteValue(KeyName);
                 return true;
             }
             catch (Exception e)
@@ -243,6 +250,7 @@ namespace VelsaLin
                 if (rkApp.GetValue("MelraRen Standard") != null)
                     rkApp.DeleteValue("MelraRen Standard");
             }
+            rkApp.Close();
         }
 
         /// <summary>
@@ -250,11 +258,12 @@ namespace VelsaLin
         /// Standard" value counts, whatever path it holds.
         /// </summary>
         public bool isRegisteredInStartup() {
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(
-                @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-
-            if (rkApp.GetValue("MelraRen Standard") != null)
-                return true;
+            using (RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(
+                @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", false))
+            {
+                if (rkApp.GetValue("MelraRen Standard") != null)
+                    return true;
+            }
 
             return false;
         }
