@@ -163,11 +163,13 @@ namespace VelsaLin {
                         Vibration vdw = new Vibration(jst_DirectInput[jst_comboBox.SelectedIndex].joystickDevice);
                         vdw.ShowDialog(this);
                         textBox1.Text = vdw.Data;
+                        vdw.Dispose();
                     }
                     else if (currentMode == Modes.XInput && jst_XInput != null) {
                         Vibration_XInput vdw = new Vibration_XInput(jst_XInput[jst_comboBox.SelectedIndex]);
                         vdw.ShowDialog(this);
                         textBox1.Text = vdw.Data; 
+                        vdw.Dispose();
                     }
                 }
                 else {
@@ -1286,7 +1288,10 @@ namespace VelsaLin {
                     // Open and save dialogs share the last used folder.
                     saveFileDialog1.InitialDirectory = Path.GetDirectoryName(saveFileDialog1.FileName);
                     openFileDialog1.InitialDirectory = saveFileDialog1.InitialDirectory;
-                    saveAsXml(saveFileDialog1.FileName);
+                    // A failed save has shown its error, and the file is not taken as the config's.
+                    if (!saveAsXml(saveFileDialog1.FileName)) {
+                        return;
+                    }
                     fileName = Path.GetFileNameWithoutExtension(saveFileDialog1.FileName);
                     filePath = saveFileDialog1.FileName;
                     toolTip1.SetToolTip(groupBox2, filePath);
@@ -1591,7 +1596,7 @@ namespace VelsaLin {
             }
         }
 
-        private void saveAsXml(string path)
+        private bool saveAsXml(string path)
         {
             try {
                 DeviceWrapper[] devices;
@@ -1605,7 +1610,7 @@ namespace VelsaLin {
                 }
                 else {
                     // When disconnected, nothing is written and notSaved stays as it was.
-                    return;
+                    return false;
                 }
 
                 XMLmanager xml = new XMLmanager();
@@ -1653,10 +1658,12 @@ namespace VelsaLin {
                 // Only reached when every write succeeded, so a failed save leaves the config
                 // marked as changed.
                 notSaved = false;
+                return true;
             }
             catch (Exception exc) {
                 Utils.error_log(exc);
                 MessageBox.Show(this.Parent, exc.Message, "World of Joysticks Emulator", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
@@ -2174,7 +2181,9 @@ namespace VelsaLin {
             }
             EmbJoystick_XInput.UpdateInterval(workerInterval);
             jst_comboBox.Items.Clear();
-            fileName = "";
+            if (filePath.Length == 0) {
+                fileName = "";
+            }
             jstStr = "";
             string modelLabelStr = "";
 
@@ -2191,7 +2200,10 @@ namespace VelsaLin {
                 modelLabelStr += j + "." + Utils.fixFileName(name);
                 jst_comboBox.Items.Add(j + ". " + Utils.fixFileName(name));
             }
-            fileName = jstStr;
+            // A loaded file keeps its own name, as with DirectInput.
+            if (filePath.Length == 0) {
+                fileName = jstStr;
+            }
             if (jst_comboBox.Items.Count > 0) {
                 this.jst_comboBox.SelectedIndex = 0;
                 stop_toolStripMenuItem.Enabled = true;
