@@ -1672,8 +1672,8 @@ namespace VelsaLin {
             bool res = false;
             try {
                 createSettingsFileIfNotExists();
-                string executablePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                string filename = executablePath + "\\MelraRen Emulator Standard Edition\\settings.xml";
+                string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                string filename = appDataPath + "\\MelraRen Emulator Standard Edition\\settings.xml";
                 if (!System.IO.File.Exists(filename)) {
                     return res;
                 } 
@@ -1741,8 +1741,8 @@ namespace VelsaLin {
         {
             try {
                 createSettingsFileIfNotExists();
-                string executablePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                string filename = executablePath + "\\MelraRen Emulator Standard Edition\\settings.xml";
+                string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                string filename = appDataPath + "\\MelraRen Emulator Standard Edition\\settings.xml";
                 XMLmanager xml = new XMLmanager();
                 xml.StartFileDoc(filename, "Application settings", "Settings");
                 xml.WriteStartElement("", "MainSettings", "");
@@ -1784,8 +1784,8 @@ namespace VelsaLin {
         private void createSettingsFileIfNotExists()
         {
             try {
-                string executablePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                string filename = executablePath + "\\MelraRen Emulator Standard Edition\\settings.xml";
+                string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                string filename = appDataPath + "\\MelraRen Emulator Standard Edition\\settings.xml";
                 // On first run, the settings file is created from the text in the hidden
                 // defaultSettings_textBox. Its folder is created first.
                 if (!System.IO.File.Exists(filename)) {
