@@ -19,7 +19,7 @@ namespace VelsaLin {
         /// the UI thread changes it. Without it the worker could keep acting on a stale mode after
         /// the devices have been released.
         /// </summary>
-        private volatile MainForm.Modes currentMode = Modes.Disconnected;
+        private volatile Modes currentMode = Modes.Disconnected;
         /// <summary>
         /// Also read by the worker on every pass. Setting it to true stops input simulation without
         /// stopping the worker thread itself.
@@ -602,7 +602,7 @@ namespace VelsaLin {
                 string executablePath = Path.GetDirectoryName(Application.ExecutablePath);
                 string soundfile = executablePath + "\\sound.wav";
 
-                simpleSound = new System.Media.SoundPlayer(@soundfile);
+                simpleSound = new System.Media.SoundPlayer(soundfile);
                 // Filling in settings above fires the ValueChanged handlers, which mark the config
                 // as changed. That flag is cleared here because nothing was edited.
                 notSaved = false;
@@ -1678,14 +1678,8 @@ namespace VelsaLin {
                     return res;
                 } 
                 string xmlText = "";
-                TextReader reader = new StreamReader(filename, System.Text.Encoding.UTF8);
-                try {
+                using (TextReader reader = new StreamReader(filename, System.Text.Encoding.UTF8)) {
                     xmlText = reader.ReadToEnd();
-                }
-                finally {
-                    if (reader != null) {
-                        ((IDisposable)reader).Dispose();
-                    }
                 }
 
                 if (xmlText.Length > 0) {
