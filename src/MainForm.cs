@@ -578,7 +578,7 @@ namespace VelsaLin {
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             // Nothing below runs in the designer, which would otherwise touch devices and the
             // settings file.
@@ -720,7 +720,7 @@ namespace VelsaLin {
             }
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // With unsaved changes the close is cancelled here first. The branch below then
             // decides whether to hide or to ask to save.
@@ -1698,7 +1698,7 @@ namespace VelsaLin {
                     translations.curLangIndex = Convert.ToInt32(element);
                     setLanguage();
                     element = XMLmanager.GetElementByName(xmlText, "StartMinimized");
-                    // The result goes back to Form1_Load and is acted on in MainForm_Shown,
+                    // The result goes back to MainForm_Load and is acted on in MainForm_Shown,
                     // because hiding during Load would not keep the form hidden.
                     if (element == "Minimized") {
                         res = true;

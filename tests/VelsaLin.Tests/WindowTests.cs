@@ -122,7 +122,7 @@ namespace VelsaLin.Tests
             Harness.reset(twoPads, "");
             MainForm form = Harness.open();
             FormClosingEventArgs close = new FormClosingEventArgs(CloseReason.UserClosing, false);
-            Harness.call(form, "Form1_FormClosing", form, close);
+            Harness.call(form, "MainForm_FormClosing", form, close);
             Assert.True(close.Cancel);
             Assert.False(form.Visible);
 
@@ -130,7 +130,7 @@ namespace VelsaLin.Tests
             Harness.get<Timer>(form, "settings_timer").Enabled = false;
             FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
             Assert.Equal(new[] { translations.getTextByIndex(75) },
-                Harness.answering(() => Harness.call(form, "Form1_FormClosing", form, exit), DialogResult.No));
+                Harness.answering(() => Harness.call(form, "MainForm_FormClosing", form, exit), DialogResult.No));
             Assert.False(exit.Cancel);
             Harness.close(form);
         }
