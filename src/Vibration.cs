@@ -107,9 +107,7 @@ namespace VelsaLin
 			this.duration_comboBox.Font = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.duration_comboBox.ForeColor = System.Drawing.Color.White;
 			this.duration_comboBox.FormattingEnabled = true;
-			System.Windows.Forms.ComboBox.ObjectCollection items = this.duration_comboBox.Items;
-			object[] objArray = new object[] { "50", "100", "150", "250", "500", "900", "2000", "5000", "10000", "100000", "1000000" };
-			items.AddRange(objArray);
+			this.duration_comboBox.Items.AddRange(new object[] { "50", "100", "150", "250", "500", "900", "2000", "5000", "10000", "100000", "1000000" });
 			this.duration_comboBox.Location = new System.Drawing.Point(171, 77);
 			this.duration_comboBox.Name = "duration_comboBox";
 			this.duration_comboBox.Size = new System.Drawing.Size(121, 23);
@@ -213,9 +211,7 @@ namespace VelsaLin
 			this.effectFlags_comboBox.Font = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.effectFlags_comboBox.ForeColor = System.Drawing.Color.White;
 			this.effectFlags_comboBox.FormattingEnabled = true;
-			System.Windows.Forms.ComboBox.ObjectCollection objectCollections = this.effectFlags_comboBox.Items;
-			object[] objArray1 = new object[] { "Cartesian", "Spherical" };
-			objectCollections.AddRange(objArray1);
+			this.effectFlags_comboBox.Items.AddRange(new object[] { "Cartesian", "Spherical" });
 			this.effectFlags_comboBox.Location = new System.Drawing.Point(171, 194);
 			this.effectFlags_comboBox.Name = "effectFlags_comboBox";
 			this.effectFlags_comboBox.Size = new System.Drawing.Size(121, 23);
@@ -236,9 +232,7 @@ namespace VelsaLin
 			this.magnitude_comboBox.Font = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.magnitude_comboBox.ForeColor = System.Drawing.Color.White;
 			this.magnitude_comboBox.FormattingEnabled = true;
-			System.Windows.Forms.ComboBox.ObjectCollection items2 = this.magnitude_comboBox.Items;
-			object[] objArray2 = new object[] { "2000", "4000", "6000", "8000", "10000" };
-			items2.AddRange(objArray2);
+			this.magnitude_comboBox.Items.AddRange(new object[] { "2000", "4000", "6000", "8000", "10000" });
 			this.magnitude_comboBox.Location = new System.Drawing.Point(171, 155);
 			this.magnitude_comboBox.Name = "magnitude_comboBox";
 			this.magnitude_comboBox.Size = new System.Drawing.Size(121, 23);
@@ -259,9 +253,7 @@ namespace VelsaLin
 			this.gain_comboBox.Font = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.gain_comboBox.ForeColor = System.Drawing.Color.White;
 			this.gain_comboBox.FormattingEnabled = true;
-			System.Windows.Forms.ComboBox.ObjectCollection objectCollections1 = this.gain_comboBox.Items;
-			object[] objArray3 = new object[] { "2000", "4000", "6000", "8000", "10000" };
-			objectCollections1.AddRange(objArray3);
+			this.gain_comboBox.Items.AddRange(new object[] { "2000", "4000", "6000", "8000", "10000" });
 			this.gain_comboBox.Location = new System.Drawing.Point(171, 116);
 			this.gain_comboBox.Name = "gain_comboBox";
 			this.gain_comboBox.Size = new System.Drawing.Size(121, 23);
@@ -328,8 +320,7 @@ namespace VelsaLin
 			}
 			// Stores combo indexes, not values. The shooting preset gives "Vib_1_4_4_0" and the
 			// driving preset "Vib_9_3_4_1".
-			object[] objArray = new object[] { "Vib_", this.duration_comboBox.SelectedIndex, "_", this.gain_comboBox.SelectedIndex, "_", this.magnitude_comboBox.SelectedIndex, "_", this.effectFlags_comboBox.SelectedIndex };
-			this.data = string.Concat(objArray);
+			this.data = "Vib_" + this.duration_comboBox.SelectedIndex + "_" + this.gain_comboBox.SelectedIndex + "_" + this.magnitude_comboBox.SelectedIndex + "_" + this.effectFlags_comboBox.SelectedIndex;
 			base.Close();
 		}
 
