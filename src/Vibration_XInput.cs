@@ -310,9 +310,9 @@ namespace VelsaLin
                 return;
             }
             // Maps the listed percentage to the range 0.1 to 1.0, e.g. "70" becomes 0.7.
-            double num = Convert.ToDouble(this.leftMotorSpeed_comboBox.SelectedItem.ToString()) / 100.0;
-            double num2 = Convert.ToDouble(this.rightMotorSpeed_comboBox.SelectedItem.ToString()) / 100.0;
-            this.joystickDevice._selectedController.Vibrate(num, num2, TimeSpan.FromMilliseconds((double)Convert.ToInt32(this.duration_comboBox.SelectedItem.ToString())));
+            double leftSpeed = Convert.ToDouble(this.leftMotorSpeed_comboBox.SelectedItem.ToString()) / 100.0;
+            double rightSpeed = Convert.ToDouble(this.rightMotorSpeed_comboBox.SelectedItem.ToString()) / 100.0;
+            this.joystickDevice._selectedController.Vibrate(leftSpeed, rightSpeed, TimeSpan.FromMilliseconds(Convert.ToInt32(this.duration_comboBox.SelectedItem.ToString())));
         }
     }
 }
