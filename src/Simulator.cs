@@ -292,7 +292,7 @@ namespace VelsaLin
         private static void sendMouse(int dx, int dy, uint flags, int data)
         {
             keyboardInput.INPUT input = new keyboardInput.INPUT();
-            input.Type = 0;
+            input.Type = (uint)keyboardInput.INPUTTYPE.MOUSE;
             input.Data.Mouse.X = dx;
             input.Data.Mouse.Y = dy;
             input.Data.Mouse.MouseData = (uint)data;

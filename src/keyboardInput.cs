@@ -284,7 +284,7 @@ namespace VelsaLin
         public static bool extEnter = false;
 
         #region sendinput
-        enum INPUTTYPE : uint
+        internal enum INPUTTYPE : uint
         {
             MOUSE = 0,
             KEYBOARD = 1,
