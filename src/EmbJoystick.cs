@@ -25,7 +25,7 @@ namespace VelsaLin
         private IntPtr handle;
         private DirectInputVibrator vibrator;
         private Dictionary<string, int> forces = new Dictionary<string, int>();
-        private byte[] buttons = new byte[8];
+        private byte[] buttons = new byte[povDirections.Length];
 
         public Device joystickDevice;
         public bool isConnected = false;
@@ -97,10 +97,10 @@ namespace VelsaLin
             this.Pov = state.GetPointOfView()[0];
 
             byte[] deviceButtons = state.GetButtons();
-            byte[] all = new byte[deviceButtons.Length + 8];
+            byte[] all = new byte[deviceButtons.Length + povDirections.Length];
             deviceButtons.CopyTo(all, 0);
             // A diagonal presses its own entry only. A centred POV reads -1 and presses none.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < povDirections.Length; i++)
             {
                 if (this.Pov == i * 4500)
                 {
@@ -122,12 +122,12 @@ namespace VelsaLin
             if (str.StartsWith("Button "))
             {
                 int index = Convert.ToInt32(str.Substring(7));
-                return index < state.Length - 8 ? state[index] : (byte)0;
+                return index < state.Length - povDirections.Length ? state[index] : (byte)0;
             }
             if (str.StartsWith("Pov "))
             {
                 int index = Array.IndexOf(povDirections, str.Substring(4));
-                return index < 0 ? (byte)0 : state[state.Length - 8 + index];
+                return index < 0 ? (byte)0 : state[state.Length - povDirections.Length + index];
             }
             if (str.StartsWith("Axis ") && str.Length > 9)
             {
